@@ -52,7 +52,7 @@ namespace Charts
         private Pen GridPenLight = new Pen(Color.Gray);
         private Pen ChartPen = new Pen(Color.Red, 2);
         private Pen ChartPenHydro = new Pen(Color.Blue, 2);
-		private Font font = new Font("Verdana",7,0);
+		private Font font = new Font("Verdana",7,FontStyle.Regular);
 
 		private int GDScale = 100;
 
