@@ -248,7 +248,7 @@ namespace Charts
                 // water-level line, and no series segment is drawn into or out of it.
                 if ((double)Data2[index - 1] == -100000)
                 {
-                    g.DrawLine(GridPenWater, 0, (index), pbChart.Width, index);
+                    g.DrawLine(GridPenWater, 0, index - 1 + mPreHole - minDepth * 100, pbChart.Width, index - 1 + mPreHole - minDepth * 100);
                 }
                 else if ((double)Data2[index - 2] != -100000)
                 {
@@ -288,7 +288,7 @@ namespace Charts
                 {
                     if ((double)Data2[i] == -100000)
                     {
-                        g.DrawLine(GridPenWater, 0, (i), pbChart.Width, i);
+                        g.DrawLine(GridPenWater, 0, Y0 + i, pbChart.Width, Y0 + i);
                     }
                     else if ((double)Data2[i - 1] != -100000)
                     {

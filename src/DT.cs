@@ -580,9 +580,7 @@ namespace Charts
             DrawGrid();
 			Graphics mGraph = Graphics.FromImage(this.bmap);
             mGraph.Clip = new Region(new Rectangle(20, 30, pbDiss.Image.Width - 40, pbDiss.Image.Height - 60));
-            // This width is truncated to an integer, unlike DrawChart's double, so redrawn points
-            // can shift by a pixel from the live ones.
-            double t = (int)((pbDiss.Image.Width - 40) / 6);
+            double t = (pbDiss.Image.Width - 40) / 6d;
 
             // Starting at 1 draws segments between consecutive stored points; with fewer than two
             // points nothing but the grid is redrawn.
