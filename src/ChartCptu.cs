@@ -73,11 +73,18 @@ namespace Charts
             Data2.Add((double)0);
             LtbVal.Text = "0";
 
-            // Each call to Init adds another handler to this event.
+            // Removing the handler first keeps one handler when Init is called again.
+            numXScale.ValueChanged -= new System.EventHandler(numXScale_ValueChanged);
             numXScale.ValueChanged += new System.EventHandler(numXScale_ValueChanged);
 
             // The bitmaps take their size from the picture boxes, so Init must run after layout
-            // and before any drawing method. Until then g, gx and gy are null.
+            // and before any drawing method. Until then g, gx and gy are null; on a later call the
+            // previous ones are released first.
+            if (g != null)
+            {
+                g.Dispose(); gx.Dispose(); gy.Dispose();
+                bmpX.Dispose(); bmpY.Dispose(); bmpChart.Dispose();
+            }
             bmpX = new Bitmap(pbXScale.Width, pbXScale.Height);
             bmpY = new Bitmap(pbYScale.Width, pbYScale.Height);            
             bmpChart = new Bitmap(pbChart.Width, pbChart.Height);
@@ -338,8 +345,9 @@ namespace Charts
 
         private void btnXInc_Click(object sender, EventArgs e)
         {
-            // This caps the scale at MaxScale, which also bounds the control's own Maximum.
-            if (numXScale.Value < MaxScale) numXScale.Value += numXScale.Increment;
+            // This caps the scale at MaxScale; a step that would pass the control's own Maximum
+            // stops at it.
+            if (numXScale.Value < MaxScale) numXScale.Value = Math.Min(numXScale.Value + numXScale.Increment, numXScale.Maximum);
         }
 
         private void btnXDec_Click(object sender, EventArgs e)

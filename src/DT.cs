@@ -281,10 +281,11 @@ namespace Charts
                 DissTime = System.Convert.ToInt32(read.Substring(0, read.IndexOf(Dati.FileSett.divchar)));
                 // Decimal commas are turned into points before parsing, so files saved with either
                 // separator read the same way.
-                DissU2 = System.Math.Round(System.Convert.ToDouble(read.Substring(read.IndexOf(Dati.FileSett.divchar) + 1).Replace(",", ".")), 2);
+                DissU2 = System.Math.Round(System.Convert.ToDouble(read.Substring(read.IndexOf(Dati.FileSett.divchar) + 1).Replace(",", "."), CultureInfo.InvariantCulture), 2);
 				datb.Rows.Add(new object[] {DissTime, DissU2});
 				this.DrawChart(DissTime,DissU2);
 			}
+			sr.Close();
 		}
 		
 		private void DissInit()
@@ -550,7 +551,7 @@ namespace Charts
 
             // The clip keeps segments inside the 20 px side margins and 30 px top and bottom
             // margins that DrawGrid uses for the plot area.
-            mGraph.Clip = new Region(new Rectangle(20, 30, bmap.Width - 40, bmap.Height - 60));
+            mGraph.SetClip(new Rectangle(20, 30, bmap.Width - 40, bmap.Height - 60));
 
             // Six decades span the plot width, matching the 10^0..10^6 labels in DrawGrid; 1200 px
             // wide gives (1200-40)/6 ≈ 193.3 px per decade.
@@ -573,6 +574,7 @@ namespace Charts
 
             pbDiss.Image = this.bmap;
             mGraph.ResetClip();
+            mGraph.Dispose();
         }
 
         private void reDrawChart()

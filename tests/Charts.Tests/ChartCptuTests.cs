@@ -78,6 +78,12 @@ public class ChartCptuTests
         Assert.Equal(50, c.ScaleX);
         Assert.True(Host.Has(Plot(c), 132, 10, Color.Black));
         Assert.False(Host.Has(Plot(c), 120, 10, Color.Black));
+
+        // An increment that does not divide the range stops at the maximum.
+        c.ScaleXInc = 30;
+        c.ScaleX = 80;
+        inc.PerformClick();
+        Assert.Equal(100, c.ScaleX);
         f.Close();
     }
 

@@ -1,7 +1,9 @@
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Charts;
@@ -131,11 +133,14 @@ public class DTTests
             Host.Pump(1.5);
             Stop(dt);
             Assert.Equal("1;21,75", File.ReadAllLines(Directory.GetFiles(Dir("dtComma", "t9-DT")).Single())[1]);
+            // A handheld set to a comma culture reads the saved point or comma the same way.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
             dt.TestSelect(false, "dtComma", "t9", ";", false);
             Assert.Equal(21.75, Table(dt).Rows[0][1]);
         }
         finally
         {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             Dati.FileSett.floating = ".";
             Directory.Delete(@"\Storage Card\dtComma", true);
         }
