@@ -540,6 +540,8 @@ namespace Charts
 				
 			this.pbDiss.Image = this.bmap;
 			this.pbScale.Image = this.bmapScale;
+			mGraph.Dispose();
+			graph1.Dispose();
 		}
 
         private void DrawChart(int Temp, double U2)
@@ -581,7 +583,7 @@ namespace Charts
         {
             DrawGrid();
 			Graphics mGraph = Graphics.FromImage(this.bmap);
-            mGraph.Clip = new Region(new Rectangle(20, 30, pbDiss.Image.Width - 40, pbDiss.Image.Height - 60));
+            mGraph.SetClip(new Rectangle(20, 30, pbDiss.Image.Width - 40, pbDiss.Image.Height - 60));
             double t = (pbDiss.Image.Width - 40) / 6d;
 
             // Starting at 1 draws segments between consecutive stored points; with fewer than two
@@ -593,6 +595,7 @@ namespace Charts
     		
 			pbDiss.Image = this.bmap;
 			mGraph.ResetClip();
+			mGraph.Dispose();
 		}
 		
 		private void cbScale_SelectedIndexChanged(object sender, System.EventArgs e)
