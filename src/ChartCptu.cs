@@ -118,8 +118,8 @@ namespace Charts
             drawFormat.Alignment = StringAlignment.Far;
 
             gx.DrawLine(GridPen, 0, 0, 0, pbXScale.Height);
-            gx.DrawLine(GridPen, 240, 0, 240, pbXScale.Height);
-            gx.DrawLine(GridPen, 0, 0, 240, 0);
+            gx.DrawLine(GridPen, pbXScale.Width, 0, pbXScale.Width, pbXScale.Height);
+            gx.DrawLine(GridPen, 0, 0, pbXScale.Width, 0);
 
             for (int i = 1; i < numero; i++)
             {
@@ -201,9 +201,9 @@ namespace Charts
                 g.DrawLine(GridPen, ((int)(intervallo * (i))), 0, ((int)(intervallo * (i))), pbChart.Height);
             }
 
-            // The 502 matches the chart height. Horizontal lines every 20 px line up with the Y
-            // scale, and every 100 px (one metre) uses the metre pen.
-            for (int i = 0; i < 502; i += 20)
+            // Horizontal lines every stepY px line up with the Y scale, and every 100 px (one
+            // metre) uses the metre pen.
+            for (int i = 0; i < pbChart.Height; i += stepY)
             {
                 if ((i % 100 == 0))
                 {
@@ -456,11 +456,11 @@ namespace Charts
 
         private void ResChart(bool Vis)
         {
-            // 59 px is the width of the Y scale and of the up/down panel. Hiding them shifts every
+            // The width of the Y scale is also that of the up/down panel. Hiding them shifts every
             // other control left by that much and shrinks the control, and showing them reverses
             // this.
-            int negativo = 59;
-            if (Vis != true) negativo = -59;
+            int negativo = pbYScale.Width;
+            if (Vis != true) negativo = -pbYScale.Width;
 
             // The shift is applied only on a real change, so setting the same value twice does not
             // move controls twice.
