@@ -93,7 +93,7 @@ namespace Charts
             // added below zero. For example, a width of 240 with scale 60 gives 4 px per unit, but
             // 240/(60+6.67)=3.6 with Negative, and the zero then sits 6.67*3.6=24 px in, exactly
             // one grid column.
-            passoX = (bmpChart.Width) / (Convert.ToDouble(numXScale.Value + ((decimal)mNegative * (numXScale.Value / 9))));
+            passoX = (bmpChart.Width) / (Convert.ToDouble(numXScale.Value + (mNegative * (numXScale.Value / 9))));
 
             g = Graphics.FromImage(bmpChart);    
             gx = Graphics.FromImage(bmpX);
@@ -176,7 +176,7 @@ namespace Charts
             {
                 // Each metre is 100 px, so every (100/stepY)th line, every fifth with stepY 20, is
                 // drawn in the metre pen.
-                if (i % (Convert.ToInt32(100 / stepY)) == 0)
+                if (i % (100 / stepY) == 0)
                 {
                     gy.DrawLine(GridPenMeter, 30, (i * stepY), pbYScale.Width, (i * stepY));
                 }
@@ -186,7 +186,7 @@ namespace Charts
                 }
                 // The label is the depth in metres offset by the scrolled top. For example, i=5
                 // with minDepth 2 gives 3.
-                gy.DrawString(Convert.ToString((Convert.ToDouble(i*stepY)/100)+minDepth), font, brush, (float)5, (i * stepY)-5);
+                gy.DrawString(Convert.ToString((Convert.ToDouble(i*stepY)/100)+minDepth), font, brush, 5, (i * stepY)-5);
             }
             pbYScale.Refresh();
         }
@@ -269,7 +269,7 @@ namespace Charts
         {
             // passoX is recomputed here because the scale or Negative may have changed since Init,
             // and the X0 offset must use the same value.
-            passoX = ((bmpChart.Width) / (Convert.ToDouble(numXScale.Value + ((decimal)mNegative * (numXScale.Value / 9)))));
+            passoX = ((bmpChart.Width) / (Convert.ToDouble(numXScale.Value + (mNegative * (numXScale.Value / 9)))));
             double X0 = mNegative * Convert.ToDouble(numXScale.Value / 9) * passoX;
             // Y0 puts the sample with number i at row i + Y0, so the pre-hole depth pushes the
             // trace down and the scrolled depth in metres pulls it up at 100 px per metre.

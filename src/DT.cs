@@ -532,7 +532,7 @@ namespace Charts
 				{
                     hydrohead = (Dati.DataElab.Depth - Dati.FileInfo.Hydro) * 0.098;
 				}
-                mGraph.DrawLine(ChartPenHydro, 20, (int)Math.Round(bmap.Height - 30 - (double) hydrohead * this.ratioScale), bmap.Width - 20, (int)Math.Round(bmap.Height - 30 - (double) hydrohead * this.ratioScale));
+                mGraph.DrawLine(ChartPenHydro, 20, (int)Math.Round(bmap.Height - 30 - hydrohead * this.ratioScale), bmap.Width - 20, (int)Math.Round(bmap.Height - 30 - hydrohead * this.ratioScale));
 
 			}
 
