@@ -39,7 +39,7 @@ namespace Charts
 		private bool inAcq;
 		private bool U2C;
 
-		private ArrayList ChartTemp;
+		private ArrayList ChartTime;
 		private ArrayList ChartU2;
         private int Time;
         private long timeRealT;
@@ -141,7 +141,7 @@ namespace Charts
             Dati.FileInfo.Hydro = HL;
             Dati.FileSett.divchar = divc;
 			Dati.DataElab.Depth = depth;
-			this.ChartTemp = new ArrayList(0);
+			this.ChartTime = new ArrayList(0);
 			this.ChartU2 = new ArrayList(0);
 			this.Sby = sby;
 			this.U2C = U2Chart;
@@ -192,7 +192,7 @@ namespace Charts
 			Dati.FileInfo.Site = site;
 			Dati.FileInfo.Name = test;
             Dati.FileSett.divchar = divc;
-			this.ChartTemp = new ArrayList(0);
+			this.ChartTime = new ArrayList(0);
 			this.ChartU2 = new ArrayList(0);
 			this.Sby = sby;
 			this.U2C = U2Chart;
@@ -359,7 +359,7 @@ namespace Charts
             timer.Interval = 1000;
 			Time = 0;
 			timeRealT = 0;
-			this.ChartTemp.Clear();
+			this.ChartTime.Clear();
 			this.ChartU2.Clear();
             DrawGrid();
 		}
@@ -492,8 +492,8 @@ namespace Charts
 			
 			graph1.DrawString("Time [s]",font,bBrush, 20, bmapScale.Height - 23);
 
-			double tempo2;
-			int tempo = 10;
+			double labelValue;
+			int label = 10;
 			for (i = 0; i <= 20; i++)
 			{	
 				mGraph.DrawLine(GridPenLight, 20, (int)Math.Round(30 + t * i), bmap.Width- 20,(int)Math.Round(30 + t * i));
@@ -501,9 +501,9 @@ namespace Charts
                 {
 					// step is one tenth of the full scale, so with scale 100 the labels read 100,
 					// 90, … 0.
-					tempo2 = tempo * step;
-                    tempo--;
-					graph1.DrawString(System.Convert.ToString(tempo2),font,bBrush, bmapScale.Width - mGraph.MeasureString(System.Convert.ToString(tempo2),font).Width,25 + (float) (t*i));
+					labelValue = label * step;
+                    label--;
+					graph1.DrawString(System.Convert.ToString(labelValue),font,bBrush, bmapScale.Width - mGraph.MeasureString(System.Convert.ToString(labelValue),font).Width,25 + (float) (t*i));
                 }
                 
             }
@@ -544,10 +544,10 @@ namespace Charts
 			graph1.Dispose();
 		}
 
-        private void DrawChart(int Temp, double U2)
+        private void DrawChart(int DissTime, double U2)
         {
             /* taratura log10 ascissa */
-            int LastValueIndex = ChartTemp.Count;
+            int LastValueIndex = ChartTime.Count;
 
             Graphics mGraph = Graphics.FromImage(this.bmap);
 
@@ -564,14 +564,14 @@ namespace Charts
                 // On the first point LastValueIndex is 0, so index -1 throws and is swallowed; the
                 // first sample only seeds the lists. Time starts at 1, so Log10 never gets zero on
                 // this path.
-                mGraph.DrawLine(ChartPen, (int)Math.Round(20 + t * Math.Log10((int)ChartTemp[LastValueIndex - 1])), (int)Math.Round(bmap.Height - 30 - (double)ChartU2[LastValueIndex - 1] * this.ratioScale), (int)Math.Round(20 + t * Math.Log10(Temp)), (int)Math.Round(bmap.Height - 30 - U2 * this.ratioScale));
+                mGraph.DrawLine(ChartPen, (int)Math.Round(20 + t * Math.Log10((int)ChartTime[LastValueIndex - 1])), (int)Math.Round(bmap.Height - 30 - (double)ChartU2[LastValueIndex - 1] * this.ratioScale), (int)Math.Round(20 + t * Math.Log10(DissTime)), (int)Math.Round(bmap.Height - 30 - U2 * this.ratioScale));
             }
 
             catch (System.Exception)
             {
             }
 			
-            ChartTemp.Add(Temp);
+            ChartTime.Add(DissTime);
             ChartU2.Add(U2);
 
             pbDiss.Image = this.bmap;
@@ -588,9 +588,9 @@ namespace Charts
 
             // Starting at 1 draws segments between consecutive stored points; with fewer than two
             // points nothing but the grid is redrawn.
-            for (int y = 1; y < ChartTemp.Count; y++)
+            for (int y = 1; y < ChartTime.Count; y++)
                 {
-               mGraph.DrawLine(ChartPen, (int)Math.Round(20 + t * Math.Log10((int)ChartTemp[y-1])), (int)Math.Round(pbDiss.Image.Height - 30 - (double)ChartU2[y-1] * this.ratioScale), (int)Math.Round(20 + t * Math.Log10((int)ChartTemp[y])), (int)Math.Round(pbDiss.Image.Height - 30 - (double)ChartU2[y] * this.ratioScale));
+               mGraph.DrawLine(ChartPen, (int)Math.Round(20 + t * Math.Log10((int)ChartTime[y-1])), (int)Math.Round(pbDiss.Image.Height - 30 - (double)ChartU2[y-1] * this.ratioScale), (int)Math.Round(20 + t * Math.Log10((int)ChartTime[y])), (int)Math.Round(pbDiss.Image.Height - 30 - (double)ChartU2[y] * this.ratioScale));
             }
     		
 			pbDiss.Image = this.bmap;
