@@ -459,8 +459,8 @@ namespace Charts
             // The width of the Y scale is also that of the up/down panel. Hiding them shifts every
             // other control left by that much and shrinks the control, and showing them reverses
             // this.
-            int negativo = pbYScale.Width;
-            if (Vis != true) negativo = -pbYScale.Width;
+            int spostamento = pbYScale.Width;
+            if (Vis != true) spostamento = -pbYScale.Width;
 
             // The shift is applied only on a real change, so setting the same value twice does not
             // move controls twice.
@@ -468,16 +468,16 @@ namespace Charts
             {
                 pbYScale.Visible = Vis;
                 pUD.Visible = Vis;
-                pbChart.Location = new Point(pbChart.Location.X + negativo, pbChart.Location.Y);
-                pbXScale.Location = new Point(pbXScale.Location.X + negativo, pbXScale.Location.Y);
-                lbType.Location = new Point(lbType.Location.X + negativo, lbType.Location.Y);
-                numXScale.Location = new Point(numXScale.Location.X + negativo, numXScale.Location.Y);
-                lbUnit.Location = new Point(lbUnit.Location.X + negativo, lbUnit.Location.Y);
-                LtbVal.Location = new Point(LtbVal.Location.X + negativo, LtbVal.Location.Y);
-                btnXDec.Location = new Point(btnXDec.Location.X + negativo, btnXDec.Location.Y);
-                btnXInc.Location = new Point(btnXInc.Location.X + negativo, btnXInc.Location.Y);
+                pbChart.Location = new Point(pbChart.Location.X + spostamento, pbChart.Location.Y);
+                pbXScale.Location = new Point(pbXScale.Location.X + spostamento, pbXScale.Location.Y);
+                lbType.Location = new Point(lbType.Location.X + spostamento, lbType.Location.Y);
+                numXScale.Location = new Point(numXScale.Location.X + spostamento, numXScale.Location.Y);
+                lbUnit.Location = new Point(lbUnit.Location.X + spostamento, lbUnit.Location.Y);
+                LtbVal.Location = new Point(LtbVal.Location.X + spostamento, LtbVal.Location.Y);
+                btnXDec.Location = new Point(btnXDec.Location.X + spostamento, btnXDec.Location.Y);
+                btnXInc.Location = new Point(btnXInc.Location.X + spostamento, btnXInc.Location.Y);
 
-                Size = new Size(Size.Width + negativo, Size.Height);
+                Size = new Size(Size.Width + spostamento, Size.Height);
             }
         }
 
